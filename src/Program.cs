@@ -12,7 +12,7 @@ namespace LandeRo
 
             Console.WriteLine("圧縮中です・・・");
 
-            string folderPath = args[0];
+            string folderPath = Path.TrimEndingDirectorySeparator(args[0]);
 
             string[] files = Directory.GetFiles(
                 folderPath,
@@ -29,9 +29,7 @@ namespace LandeRo
                     for (int i = 0; i < files.Length; i++)
                     {
                         string file = files[i];
-                        // This is taken before file i is added, so 4 files show 0, 25, 50 and 75,
-                        // and 100 never appears.
-                        double percent = (double)i / files.Length * 100.0;
+                        double percent = (double)(i + 1) / files.Length * 100.0;
                         int iPercent = (int)percent;
                         // folderPath must not end with a separator. The extra one character skips
                         // the separator between the folder and the relative path.
