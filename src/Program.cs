@@ -12,7 +12,7 @@ namespace LandeRo
 
             Console.WriteLine("圧縮中です・・・");
 
-            string folderPath = Path.TrimEndingDirectorySeparator(args[0]);
+            string folderPath = args[0].TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
 
             string[] files = Directory.GetFiles(
                 folderPath,

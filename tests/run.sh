@@ -10,6 +10,6 @@ zip() { dotnet run --no-build --project src -- "$1" "$t/$2.zip" > "$t/$2.out"; }
 zip "$t/in" out
 check "unzips to the same files" bash -c "unzip -q '$t/out.zip' -d '$t/x' && diff -r '$t/in' '$t/x'"
 check "prints 圧縮中です and 25% to 100%" [ "$(head -1 "$t/out.out") $(grep -o '[0-9]*%' "$t/out.out" | tr '\n' ' ')" = "圧縮中です・・・ 25% 50% 75% 100% " ]
-zip "$t/in/" slash
-check "entry names of a folder given with a trailing /" [ "$(unzip -Z1 "$t/slash.zip" | sort | tr '\n' ' ')" = "a.txt empty sub/b.bin sub/deep/c.txt " ]
+for s in / //; do zip "$t/in$s" slash
+check "entry names of a folder given with a trailing $s" [ "$(unzip -Z1 "$t/slash.zip" | sort | tr '\n' ' ')" = "a.txt empty sub/b.bin sub/deep/c.txt " ]; done
 echo "$pass passed, $fail failed"; [ $fail = 0 ]
